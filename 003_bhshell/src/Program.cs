@@ -49,14 +49,14 @@ namespace bhshell {
             [MarshalAs(UnmanagedType.LPWStr)] string src,
             [MarshalAs(UnmanagedType.LPWStr)] string dest,
             bool overrideSrc, FileProgressReport report,
-            object obj);
+            [MarshalAs(UnmanagedType.IUnknown)] object obj);
 
         [DllImport("bhflapi.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern bool BhDecryptFileW(
             [MarshalAs(UnmanagedType.LPWStr)] string src,
             [MarshalAs(UnmanagedType.LPWStr)] string dest,
             bool overrideSrc, FileProgressReport report,
-            object obj);
+            [MarshalAs(UnmanagedType.IUnknown)] object obj);
 
         [DllImport("bhflapi.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern bool BhCreatePathGuidW(
