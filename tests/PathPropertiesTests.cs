@@ -19,11 +19,6 @@ namespace bh.tests
             return dir;
         }
 
-        static T Find<T>(Form window, string name) where T : Control
-        {
-            return Ui.Find<T>(window, name);
-        }
-
         static ListViewItem Item(ListView list, string login)
         {
             return list.Items.Cast<ListViewItem>().Single(i => i.Text == login);
@@ -33,7 +28,7 @@ namespace bh.tests
         static System.Collections.Generic.List<string> Open(string path, System.Action<PathProperties, ListView, ListView> steps, DialogResult answer = DialogResult.Yes)
         {
             PathProperties window = new PathProperties(path);
-            ListView access = Find<ListView>(window, "lvAccess"), users = Find<ListView>(window, "lvUsers");
+            ListView access = Ui.Find<ListView>(window, "lvAccess"), users = Ui.Find<ListView>(window, "lvUsers");
             return Ui.Run(window, () => steps(window, access, users), answer);
         }
 
@@ -41,10 +36,10 @@ namespace bh.tests
         {
             Open(path, (window, access, users) =>
             {
-                Find<TextBox>(window, "tbSearch").Text = text;
-                Find<Button>(window, "btSearch").PerformClick();
+                Ui.Find<TextBox>(window, "tbSearch").Text = text;
+                Ui.Find<Button>(window, "btSearch").PerformClick();
                 foreach (ListViewItem item in users.Items) item.Selected = true;
-                Find<Button>(window, "btAdd").PerformClick();
+                Ui.Find<Button>(window, "btAdd").PerformClick();
             });
         }
 
@@ -56,15 +51,15 @@ namespace bh.tests
 
             Assert.Empty(Open(dir, (window, access, users) =>
             {
-                Assert.Equal("Current access status: " + dir, Find<Label>(window, "lbCurrentAccess").Text);
+                Assert.Equal("Current access status: " + dir, Ui.Find<Label>(window, "lbCurrentAccess").Text);
                 Assert.Empty(access.Items);
-                Assert.Equal(new[] { "Users: 3", "Active: 2", "Licenses: 1" }, new[] { "lbUsers", "lbActive", "lbLicenses" }.Select(n => Find<Label>(window, n).Text));
-                Find<TextBox>(window, "tbSearch").Text = "ALI";
-                Find<Button>(window, "btSearch").PerformClick();
+                Assert.Equal(new[] { "Users: 3", "Active: 2", "Licenses: 1" }, new[] { "lbUsers", "lbActive", "lbLicenses" }.Select(n => Ui.Find<Label>(window, n).Text));
+                Ui.Find<TextBox>(window, "tbSearch").Text = "ALI";
+                Ui.Find<Button>(window, "btSearch").PerformClick();
                 Assert.Equal(new[] { "alice", "carol" }, Ui.Texts(users, 0));
                 Assert.All(users.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
                 foreach (ListViewItem item in users.Items) item.Selected = true;
-                Find<Button>(window, "btAdd").PerformClick();
+                Ui.Find<Button>(window, "btAdd").PerformClick();
             }));
 
             string[] boxes = Open(dir, (window, access, users) =>
@@ -75,7 +70,7 @@ namespace bh.tests
                 Item(access, "carol").Checked = false;
                 Application.DoEvents();
                 Item(access, "alice").Selected = true;
-                Find<Button>(window, "btDelete").PerformClick();
+                Ui.Find<Button>(window, "btDelete").PerformClick();
                 Item(users, "bob").Checked = true;
                 Application.DoEvents();
                 File.WriteAllLines(accounts, File.ReadAllLines(accounts).Where(l => !l.StartsWith("carol")));
@@ -91,7 +86,7 @@ namespace bh.tests
             foreach (string path in new[] { dir, moved })
                 Open(path, (window, access, users) =>
                 {
-                    Assert.Equal("Current access status: " + path, Find<Label>(window, "lbCurrentAccess").Text);
+                    Assert.Equal("Current access status: " + path, Ui.Find<Label>(window, "lbCurrentAccess").Text);
                     Assert.Equal(new[] { "carol" }, Ui.Texts(access, 0));
                     Assert.False(access.Items[0].Checked);
                 });
@@ -108,8 +103,8 @@ namespace bh.tests
             // a change refused leaves the rights of the parent folder
             Assert.Equal(new[] { "Do you want to rewrite permission access?" }, Open(sub, (window, access, users) =>
             {
-                Assert.Equal("Current access status: " + dir, Find<Label>(window, "lbCurrentAccess").Text);
-                Assert.False(Find<Button>(window, "btReset").Enabled);
+                Assert.Equal("Current access status: " + dir, Ui.Find<Label>(window, "lbCurrentAccess").Text);
+                Assert.False(Ui.Find<Button>(window, "btReset").Enabled);
                 Item(access, "alice").Checked = false;
                 Application.DoEvents();
                 Assert.True(Item(access, "alice").Checked);
@@ -119,16 +114,16 @@ namespace bh.tests
             {
                 Item(access, "alice").Checked = false;
                 Application.DoEvents();
-                Assert.Equal("Current access status: " + sub, Find<Label>(window, "lbCurrentAccess").Text);
+                Assert.Equal("Current access status: " + sub, Ui.Find<Label>(window, "lbCurrentAccess").Text);
                 Assert.False(Item(access, "alice").Checked);
-                Assert.True(Find<Button>(window, "btReset").Enabled);
+                Assert.True(Ui.Find<Button>(window, "btReset").Enabled);
             }));
             Open(dir, (window, access, users) => Assert.True(Item(access, "alice").Checked));
 
             Assert.Equal(new[] { "Individual access rights will be reset. Continue?" }, Open(sub, (window, access, users) =>
             {
-                Find<Button>(window, "btReset").PerformClick();
-                Assert.Equal("Current access status: " + dir, Find<Label>(window, "lbCurrentAccess").Text);
+                Ui.Find<Button>(window, "btReset").PerformClick();
+                Assert.Equal("Current access status: " + dir, Ui.Find<Label>(window, "lbCurrentAccess").Text);
                 Assert.True(Item(access, "alice").Checked);
             }));
         }

@@ -41,12 +41,13 @@ namespace bhshell {
             m_loading = true;
             lvAccess.Items.Clear();
             StringBuilder from = new StringBuilder(1024);
-            if (Program.BhHasSelfGuidW(m_path))
+            bool self = Program.BhHasSelfGuidW(m_path), parent = Program.BhHasParentGuidW(m_path);
+            if (self)
                 from.Append(m_path);
-            else if (Program.BhHasParentGuidW(m_path))
+            else if (parent)
                 Program.BhGetParentPathGuildW(m_path, from);
             lbCurrentAccess.Text = selvoro.GuiStrings.currentAccessPermissions + ": " + from;
-            btReset.Enabled = Program.BhHasSelfGuidW(m_path) && Program.BhHasParentGuidW(m_path);
+            btReset.Enabled = self && parent;
 
             int items;
             if (from.Length > 0 && Program.LoadFileAccessListW(m_path, out items)) {
