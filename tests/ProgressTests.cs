@@ -1,5 +1,7 @@
 using bhshell;
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -112,6 +114,13 @@ namespace bh.tests
             Assert.Equal("Decryption key not found(39)", failed.SubItems[2].Text);
             Assert.Equal(Color.Red, failed.ForeColor);
             Assert.Equal("plain text", File.ReadAllText(file));
+
+            // a folder too deep to be opened stops the run, and its error is shown, not success
+            string deep = new string('d', 200);
+            Process.Start(new ProcessStartInfo("sh", "-c 'for i in $(seq 21); do mkdir " + deep + " && cd " + deep + "; done'") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
+            List<string> boxes = Ui.Run(new progress(true, dir, null, null));
+            Assert.Single(boxes);
+            Assert.Contains(deep, boxes[0]);
         }
     }
 }

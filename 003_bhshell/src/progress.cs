@@ -54,7 +54,7 @@ namespace bhshell {
 
             try {
 
-                if (!String.IsNullOrEmpty(m_destPath) && m_destPath.IndexOf(m_sourcePath) == 0) {
+                if (!String.IsNullOrEmpty(m_destPath) && (m_destPath + Path.DirectorySeparatorChar).StartsWith(m_sourcePath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) {
                     MessageBox.Show("destination path is invalid", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Close();
                     return;
@@ -97,8 +97,10 @@ namespace bhshell {
                             folderBackUp.Create();
                             if (createBackUpFolder) folderBackUp.Attributes |= FileAttributes.Hidden;
                         }
-                    } catch {
-                        m_destPath = null;
+                    } catch (Exception ex) {
+                        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.Close();
+                        return;
                     }
                 }
 
@@ -124,7 +126,9 @@ namespace bhshell {
         }
 
         private void workFiles_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-            if (m_hasErrors) {
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if (m_hasErrors) {
                 if (m_isSingleFile && !String.IsNullOrEmpty(m_sigleFileError))
                     MessageBox.Show(m_sigleFileError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 else
@@ -132,7 +136,7 @@ namespace bhshell {
             } else
                 MessageBox.Show(selvoro.GuiStrings.allOperationCompleted, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            if (!m_hasErrors) {
+            if (!m_hasErrors && e.Error == null) {
                 this.Close();
             }
         }
@@ -151,6 +155,7 @@ namespace bhshell {
                     if (bh.error > 0) item.ForeColor = Color.Red;
                     lbReport.Items.Add(item);
                 }
+                if (bh.status != selvoro.GuiStrings.skipped) m_progessBytes += bh.size;
 
                 if (!m_hasErrors && bh.error > 0) {
                     m_sigleFileError = bh.status;
@@ -278,7 +283,6 @@ namespace bhshell {
                 status.error = Program.BhGetLastError();
                 status.status = selvoro.GuiStrings.getErrorDescription(status.error);
             }
-            m_progessBytes += info.Length;
             bw.ReportProgress(100, status);
 
             return result;
@@ -302,7 +306,6 @@ namespace bhshell {
                 status.error = Program.BhGetLastError();
                 status.status = selvoro.GuiStrings.getErrorDescription(status.error);
             }
-            m_progessBytes += info.Length;
             bw.ReportProgress(100, status);
 
             return result;
