@@ -167,14 +167,14 @@ namespace bhshell {
 
             this.lbTotalSize.Text = (m_progessBytes + doneBytes) + " / " + m_totalBytes;
 
-            Int64 longPercents = m_progessBytes + doneBytes;
-            if (longPercents <= m_totalBytes && m_totalBytes > 0)
-                this.progressTotal.Value = (int)((double)longPercents / (double)m_totalBytes * (double)100);
+            Int64 allDoneBytes = m_progessBytes + doneBytes;
+            if (allDoneBytes <= m_totalBytes && m_totalBytes > 0)
+                this.progressTotal.Value = (int)((double)allDoneBytes / m_totalBytes * 100);
             else
                 this.progressTotal.Value = 100;
 
             if (!String.IsNullOrEmpty(m_curPath))
-                this.Text = Math.Round(((double)longPercents / (double)m_totalBytes * (double)100), 2) + "% " + getShortPath(m_curPath);
+                this.Text = Math.Round((double)allDoneBytes / m_totalBytes * 100, 2) + "% " + getShortPath(m_curPath);
         }
 
         private void workFiles_DoWork(object sender, DoWorkEventArgs e) {
@@ -312,7 +312,7 @@ namespace bhshell {
         }
 
         public static bool fileProgressReport(UInt64 doneBytes, UInt64 totalButes, UInt32 mode, object obj) {
-            int percent = (int)((double)((double)doneBytes / (double)totalButes) * (double)100);
+            int percent = (int)((double)doneBytes / totalButes * 100);
             (obj as BackgroundWorker).ReportProgress(percent, doneBytes);
             return true;
         }
