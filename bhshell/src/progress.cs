@@ -80,27 +80,21 @@ namespace bhshell {
                 }
 
                 if (m_encrypt && String.IsNullOrEmpty(m_destPath) && m_makeBackUp) {
-                    try {
-                        bool createBackUpFolder = false;
-                        bool createFolderAsSource = false;
-                        if (m_moveBackUp && !String.IsNullOrEmpty(m_backupPath)) {
-                            m_destPath = m_backupPath;
-                            createFolderAsSource = true;
-                        } else {
-                            m_destPath = m_sourcePath;
-                            m_destPath += ".bak";
-                            createBackUpFolder = true;
-                            createFolderAsSource = !m_isSingleFile;
-                        }
-                        if (createFolderAsSource && !Directory.Exists(m_destPath)) {
-                            DirectoryInfo folderBackUp = new DirectoryInfo(m_destPath);
-                            folderBackUp.Create();
-                            if (createBackUpFolder) folderBackUp.Attributes |= FileAttributes.Hidden;
-                        }
-                    } catch (Exception ex) {
-                        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        this.Close();
-                        return;
+                    bool createBackUpFolder = false;
+                    bool createFolderAsSource = false;
+                    if (m_moveBackUp && !String.IsNullOrEmpty(m_backupPath)) {
+                        m_destPath = m_backupPath;
+                        createFolderAsSource = true;
+                    } else {
+                        m_destPath = m_sourcePath;
+                        m_destPath += ".bak";
+                        createBackUpFolder = true;
+                        createFolderAsSource = !m_isSingleFile;
+                    }
+                    if (createFolderAsSource && !Directory.Exists(m_destPath)) {
+                        DirectoryInfo folderBackUp = new DirectoryInfo(m_destPath);
+                        folderBackUp.Create();
+                        if (createBackUpFolder) folderBackUp.Attributes |= FileAttributes.Hidden;
                     }
                 }
 
